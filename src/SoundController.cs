@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SoundController : MonoBehaviour
+{
+    public AudioSource Rain;
+    public AudioSource RainFall;
+}
