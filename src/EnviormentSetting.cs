@@ -285,8 +285,8 @@ public class EnviormentSetting : MonoBehaviour
             Debug.Log("TrainChange");
             db_brown.SetActive(false);
             db_blue.SetActive(false);
-            db_defaultSteam.SetActive(true);
-            db_steam.SetActive(false);
+            db_defaultSteam.SetActive(false);
+            db_steam.SetActive(true);
         }
     }
 

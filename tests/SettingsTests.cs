@@ -110,6 +110,11 @@ public class SettingsTests
         Assert.Same(s.RustIron_Steam.GetTexture("_MainTex"), s.steamEnginePart.GetComponent<Renderer>().materials[1].GetTexture("_MainTex"));
         Assert.True(s.db_brown.activeSelf);
         Assert.False(s.db_defaultSteam.activeSelf);
+
+        GameManager.currentCam = 4;
+        scene.Step("RustIronSteamEngine");
+        Assert.True(s.db_steam.activeSelf);
+        Assert.False(s.db_defaultSteam.activeSelf || s.db_brown.activeSelf);
     }
 
     [Fact]
