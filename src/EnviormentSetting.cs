@@ -132,30 +132,25 @@ public class EnviormentSetting : MonoBehaviour
         // The selection value is used directly as an array index. A value outside the array throws
         // IndexOutOfRangeException, so each submenu array must follow the same order as the
         // selection codes.
-        int a = SelectionManager.SELECTED_WEATHER;
-
-        weather_subMenu[a].transform.GetComponent<Toggle>().isOn = true;
+        weather_subMenu[SelectionManager.SELECTED_WEATHER].transform.GetComponent<Toggle>().isOn = true;
 
 
     }
     void SelectedEnv()
     {
-        int a = SelectionManager.SELECTED_ENVIRNMENT;
-        env_subMenu[a].transform.GetComponent<Toggle>().isOn = true;
+        env_subMenu[SelectionManager.SELECTED_ENVIRNMENT].transform.GetComponent<Toggle>().isOn = true;
 
     }
 
     void SelectedTrain()
     {
-        int a = SelectionManager.SELECTED_TRAIN;
-        train_subMenu[a].transform.GetComponent<Toggle>().isOn = true;
+        train_subMenu[SelectionManager.SELECTED_TRAIN].transform.GetComponent<Toggle>().isOn = true;
 
     }
 
     void SelectedTanks()
     {
-        int a = SelectionManager.SELECTED_CART;
-        tanks_subMenu[a].transform.GetComponent<Toggle>().isOn = true;
+        tanks_subMenu[SelectionManager.SELECTED_CART].transform.GetComponent<Toggle>().isOn = true;
 
     }
 
@@ -163,8 +158,7 @@ public class EnviormentSetting : MonoBehaviour
     {
         // settings is indexed by SOUND, so element 0 must be the sound-off toggle and element 1
         // the sound-on toggle.
-        int a = SocailManager.SOUND;
-        settings[a].transform.GetComponent<Toggle>().isOn = true;
+        settings[SocailManager.SOUND].transform.GetComponent<Toggle>().isOn = true;
 
     }
 
